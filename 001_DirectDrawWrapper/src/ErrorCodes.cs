@@ -1,0 +1,82 @@
+/*
+ * Result codes from DirectDraw calls, typed as uint so they compare directly with the uint results
+ * the wrapper checks. DD_OK is zero and every failure has the high bit set. Codes beginning 0x8876
+ * are DirectDraw's own, while GENERIC, INVALIDPARAMS, UNSUPPORTED and OUTOFMEMORY share general
+ * COM values. ExceptionUtil.Create casts a code to int, so 0x80004005 shows up as HResult
+ * -2147467259.
+ */
+namespace DirectDrawWrapper
+{
+    public enum ErrorCodes : uint
+    {
+        /// <summary>
+        /// DirectDrawGraphics treats every result other than this one as an error and throws a
+        /// COMException.
+        /// </summary>
+        DD_OK = 0x00000000,
+        DDERR_GENERIC = 0x80004005,
+        INVALIDPARAMS = 0x80070057,
+        UNSUPPORTED = 0x80004001,
+        OUTOFMEMORY = 0x8007000e,
+        CURRENTLYNOTAVAIL = 0x88760028,
+        HEIGHTALIGN = 0x8876005a,
+        INCOMPATIBLEPRIMARY = 0x8876005f,
+        INVALIDCAPS = 0x88760064,
+        INVALIDCLIPLIST = 0x8876006e,
+        INVALIDMODE = 0x88760078,
+        INVALIDOBJECT = 0x88760082,
+        INVALIDPIXELFORMAT = 0x88760091,
+        INVALIDRECT = 0x88760096,
+        LOCKEDSURFACES = 0x887600a0,
+        NOCLIPLIST = 0x887600cd,
+        NOALPHAHW = 0x887600b4,
+        NOCOLORCONVHW = 0x887600d2,
+        NOCOOPERATIVELEVELSET = 0x887600d4,
+        NOCOLORKEYHW = 0x887600d7,
+        NOFLIPHW = 0x887600e6,
+        NOTFOUND = 0x887600ff,
+        NOOVERLAYHW = 0x88760104,
+        OVERLAPPINGRECTS = 0x8876010e,
+        NORASTEROPHW = 0x88760118,
+        NOSTRETCHHW = 0x88760136,
+        NOVSYNCHW = 0x8876014f,
+        NOZOVERLAYHW = 0x8876015e,
+        OUTOFCAPS = 0x88760168,
+        OUTOFVIDEOMEMORY = 0x8876017c,
+        PALETTEBUSY = 0x88760183,
+        COLORKEYNOTSET = 0x88760190,
+        SURFACEBUSY = 0x887601ae,
+        CANTLOCKSURFACE = 0x887601b3,
+        SURFACELOST = 0x887601c2,
+        TOOBIGHEIGHT = 0x887601d6,
+        TOOBIGSIZE = 0x887601e0,
+        TOOBIGWIDTH = 0x887601ea,
+        UNSUPPORTEDFORMAT = 0x88760218,
+        VERTICALBLANKINPROGRESS = 0x88760219,
+        WASSTILLDRAWING = 0x8876021c,
+        DIRECTDRAWALREADYCREATED = 0x88760232,
+        PRIMARYSURFACEALREADYEXISTS = 0x88760234,
+        REGIONTOOSMALL = 0x88760236,
+        CLIPPERISUSINGHWND = 0x88760237,
+        NOCLIPPERATTACHED = 0x88760238,
+        NOPALETTEATTACHED = 0x8876023c,
+        NOPALETTEHW = 0x8876023d,
+        NOBLTHW = 0x8876023f,
+        OVERLAYNOTVISIBLE = 0x88760241,
+        NOOVERLAYDEST = 0x88760242,
+        INVALIDPOSITION = 0x88760243,
+        NOTAOVERLAYSURFACE = 0x88760244,
+        EXCLUSIVEMODEALREADYSET = 0x88760245,
+        NOTFLIPPABLE = 0x88760246,
+        NOTLOCKED = 0x88760248,
+        CANTCREATEDC = 0x88760249,
+        NODC = 0x8876024a,
+        WRONGMODE = 0x8876024b,
+        IMPLICITLYCREATED = 0x8876024c,
+        NOTPALETTIZED = 0x8876024d,
+        DCALREADYCREATED = 0x8876026c,
+        MOREDATA = 0x887602b2,
+        VIDEONOTACTIVE = 0x887602b7,
+        DEVICEDOESNTOWNSURFACE = 0x887602bb
+    }
+}

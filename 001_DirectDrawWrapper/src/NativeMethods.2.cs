@@ -1,0 +1,37 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace DirectDrawWrapper
+{
+    /// <summary>
+    /// Native methods from ddraw.dll.
+    /// ATTENTION: Only methods declared here will be available from ddraw.dll!
+    /// </summary>
+    /// <exclude />
+    static class NativeMethods
+    {
+        [DllImport("ddraw.dll")]
+        public static extern UInt32 DirectDrawCreate(IntPtr lpGUID, out IDirectDraw lplpDD, IntPtr pUnkOuter);
+
+        [DllImport("ddraw.dll")]
+        public static extern UInt32 DirectDrawCreateClipper(IntPtr lpGUID, out IDirectDrawClipper lplpDDClipper, IntPtr pUnkOuter);
+
+        [DllImport("ddraw.dll")]
+        public static extern Int32 DirectDrawEnumerateEx(IntPtr lpCallback, IntPtr lpContext, DirectDrawEnumFlag dwFlags);
+
+        /// <summary>
+        /// Flips the selected surface.
+        /// </summary>
+        [DllImport("DirectDrawWrapperUnmanaged.dll")]
+        public unsafe static extern UInt32 Flip(void* surface, UInt32 dwFlags);
+
+        /// <summary>
+        /// Fills the entire surface with a color.
+        /// </summary>
+        [DllImport("DirectDrawWrapperUnmanaged.dll")]
+        public unsafe static extern UInt32 Fill(void* surface, UInt32 color);
+
+        [DllImport("coredll.dll")]
+        public static extern IntPtr LoadLibrary(string libName);
+    }
+}

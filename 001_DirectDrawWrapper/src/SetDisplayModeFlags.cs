@@ -1,0 +1,8 @@
+namespace DirectDrawWrapper
+{
+    /// <exclude />
+    public enum SetDisplayModeFlags : uint
+    {
+        None = 0,
+    }
+}
