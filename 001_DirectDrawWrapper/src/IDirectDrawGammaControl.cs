@@ -13,6 +13,6 @@ namespace DirectDrawWrapper
         uint GetGammaRamp([In] ref DDGAMMARAMP lpGammaRamp);
 
         [PreserveSig]
-        uint SetGammaRamp([Out] ref DDGAMMARAMP lpGammaRamp);
+        uint SetGammaRamp([In] ref DDGAMMARAMP lpGammaRamp);
     }
 }

@@ -17,12 +17,12 @@ namespace ManagedDirectDrawTest {
             // initialise directdraw
             _graphics = new DirectDrawGraphics(
                 _form,
-                CooperativeFlags.DDSCL_FULLSCREEN,
-                BackbufferMode.DIRECT_DRAW_BACKBUFFER
+                CooperativeFlags.Fullscreen,
+                BackbufferMode.Any
             );
 
             _marine = _graphics.CreateSurfaceFromImage(new System.Drawing.Bitmap(GetPath() + Path.DirectorySeparatorChar + "MarineRifle-Running.bmp"));
-            _marine.SetColorKey(System.Drawing.Color.Black, ColorKeyFlags.DDCKEY_SRCBLT);
+            _marine.SetColorKey(System.Drawing.Color.Black, ColorKeyFlags.SRCBLT);
 
             _screen = _graphics.ScreenSurface;
         }
