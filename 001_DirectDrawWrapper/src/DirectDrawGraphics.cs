@@ -149,8 +149,9 @@ namespace DirectDrawWrapper
                 (caps.ddsCaps.dwCaps & SurfaceCapsFlags.FLIP) ==
                 SurfaceCapsFlags.FLIP;
             // User can disable it by not specifying a backbuffer (he might be using a 3rd party
-            // screen manager)
-            _supportHardwareFlip &= (backBufferMode != BackbufferMode.None);
+            // screen manager); a Software backbuffer is copied, never flipped
+            _supportHardwareFlip &= (backBufferMode != BackbufferMode.None) &&
+                (backBufferMode != BackbufferMode.Software);
 
             // Check if the user wanted a hardware backbuffer
             if ((_supportHardwareFlip == false) &&

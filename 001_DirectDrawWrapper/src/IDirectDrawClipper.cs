@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 namespace DirectDrawWrapper
 {
     /// <exclude />
+    [ComImport]
     [Guid("6c14db85-a733-11ce-a521-0020af0be560")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     internal interface IDirectDrawClipper
