@@ -11,16 +11,19 @@ namespace Tests
     public class DirectDrawGraphicsTests
     {
         /// <summary>
-        /// Reads one RGB565 pixel through the surface's own Lock.
+        /// Reads the RGB565 pixels of a surface, row by row, through the surface's own Lock.
         /// </summary>
-        internal static int ReadPixel(Surface surface, int x, int y)
+        internal static ushort[] ReadPixels(Surface surface)
         {
             DDSURFACEDESC desc = new DDSURFACEDESC();
             desc.dwSize = (uint)Marshal.SizeOf(typeof(DDSURFACEDESC));
             Assert.Equal(0u, surface._surface.Lock(IntPtr.Zero, ref desc, LockFlags.READONLY, IntPtr.Zero));
-            int pixel = (ushort)Marshal.ReadInt16(desc.lpSurface, y * desc.lPitch + x * desc.lXPitch);
+            int width = (int)desc.dwWidth;
+            ushort[] pixels = new ushort[width * desc.dwHeight];
+            for (int i = 0; i < pixels.Length; i++)
+                pixels[i] = (ushort)Marshal.ReadInt16(desc.lpSurface, i / width * desc.lPitch + i % width * desc.lXPitch);
             surface._surface.Unlock(IntPtr.Zero);
-            return pixel;
+            return pixels;
         }
 
         static Bitmap Pixels(params Color[] colors)
@@ -49,8 +52,9 @@ namespace Tests
                     screen.Draw(ref rect, background, ref rect, 0);
                     screen.Draw(ref rect, sprite, ref rect, BltFlags.DDBLT_KEYSRC);
 
-                    Assert.Equal(0xF800, ReadPixel(screen, 0, 0));
-                    Assert.Equal(0x03FF, ReadPixel(screen, 1, 0));
+                    ushort[] pixels = ReadPixels(screen);
+                    Assert.Equal(0xF800, pixels[0]);
+                    Assert.Equal(0x03FF, pixels[1]);
                 }
             }
         }
@@ -72,7 +76,23 @@ namespace Tests
 
                     graphics.Flip();
 
-                    Assert.Equal(0xFFFF, ReadPixel(primary, primary.Width - 1, primary.Height - 1));
+                    Assert.All(ReadPixels(primary), pixel => Assert.Equal(0xFFFF, pixel));
+                }
+            }
+        }
+
+        [Fact]
+        public void InitLoadsTheNativeHelperAndFillColorsTheWholeSurface()
+        {
+            Assert.NotEqual(IntPtr.Zero, DirectDrawGraphics.Init());
+            using (Form form = new Form())
+            {
+                form.Show();
+                using (DirectDrawGraphics graphics = new DirectDrawGraphics(form, CooperativeFlags.Fullscreen, BackbufferMode.Any))
+                {
+                    graphics.ScreenSurface.Fill(31);
+
+                    Assert.All(ReadPixels(graphics.ScreenSurface), pixel => Assert.Equal(31, pixel));
                 }
             }
         }
