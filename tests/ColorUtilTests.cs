@@ -2,9 +2,6 @@ using System.Drawing;
 using DirectDrawWrapper;
 using Xunit;
 
-// Forms and the stand-ins' X connections are for one thread.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests
 {
     public class ColorUtilTests

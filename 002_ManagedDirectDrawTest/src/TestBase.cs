@@ -58,6 +58,7 @@ namespace ManagedDirectDrawTest {
             }
 
             _elapsedTime = _gameTime.TotalElapsed;
+            CleanUp();
         }
 
         protected abstract void Init();
