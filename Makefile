@@ -10,7 +10,7 @@ stubs/ddraw/libddraw.so: stubs/ddraw/ddraw.c stubs/ddraw/ddraw.h
 	gcc -shared -fPIC -Wall -o $@ $< -lX11
 
 stubs/coredll/libcoredll.so: stubs/coredll/coredll.c
-	gcc -shared -fPIC -Wall -o $@ $< -ldl
+	gcc -shared -fPIC -Wall -o $@ $< -ldl -lX11 -lgdiplus
 
 001_DirectDrawWrapper/unmanaged/libDirectDrawWrapperUnmanaged.so: \
 		001_DirectDrawWrapper/unmanaged/DirectDrawWrapperUnmanaged.c stubs/ddraw/ddraw.h

@@ -8,20 +8,36 @@ namespace Tests
 {
     public class BenchmarkTests
     {
+        static readonly TimeSpan TestTime = TimeSpan.FromSeconds(1);
+
+        static TestBase RunOnAShownForm(Func<Form, TestBase> create)
+        {
+            using (Form form = new Form())
+            {
+                form.Show();
+                TestBase test = create(form);
+                test.Run();
+                return test;
+            }
+        }
+
         [Fact]
         public void DirectDrawTestRendersFramesForItsTime()
         {
             DirectDrawGraphics.Init();
-            using (Form form = new Form())
-            {
-                form.Show();
-                TestBase test = new DirectDrawTest(form, TimeSpan.FromSeconds(1), 3);
 
-                test.Run();
+            TestBase test = RunOnAShownForm(form => new DirectDrawTest(form, TestTime, 3));
 
-                Assert.True(test.FramesRendered > 0);
-                Assert.True(test.Elapsed >= TimeSpan.FromSeconds(1));
-            }
+            Assert.True(test.FramesRendered > 0);
+            Assert.True(test.Elapsed >= TestTime);
+        }
+
+        [Fact]
+        public void GdiTestRendersFrames()
+        {
+            TestBase test = RunOnAShownForm(form => new GDITest(form, TestTime, 3));
+
+            Assert.True(test.FramesRendered > 0);
         }
     }
 }

@@ -7,7 +7,7 @@ using ManagedDirectDrawTest.Properties;
 namespace ManagedDirectDrawTest {
     static class Program {
         [MTAThread]
-        static void Main() {
+        static void Main(string[] args) {
             try {
                 int spriteCount = 14;
                 TimeSpan time = TimeSpan.FromSeconds(10);
@@ -16,7 +16,10 @@ namespace ManagedDirectDrawTest {
                 using (Form form = new Form()) {
                     form.Show();
 
-                    TestBase test = new DirectDrawTest(form, time, spriteCount);
+                    // "gdi" runs the same scene through GDI+
+                    TestBase test = args.Length > 0 && args[0] == "gdi"
+                        ? (TestBase)new GDITest(form, time, spriteCount)
+                        : new DirectDrawTest(form, time, spriteCount);
                     test.Run();
                     Debug.Write(string.Format("{0} in {1}", test.FramesRendered, test.Elapsed));
                     test = null;

@@ -7,6 +7,10 @@
 #include <stdio.h>
 #include <string.h>
 #include <strings.h>
+#include <X11/Xlib.h>
+
+/* libgdiplus, which System.Drawing runs on under Mono: a graphics that draws into an X drawable. */
+int GdipCreateFromXDrawable_linux(Drawable drawable, Display *display, void **graphics);
 
 /* Loads a library by its Windows name as Mono does ("X.dll" as libX.so along LD_LIBRARY_PATH);
    zero when it cannot be loaded. */
@@ -18,4 +22,19 @@ void *LoadLibrary(const char *name)
         length -= 4;
     snprintf(file, sizeof file, "lib%.*s.so", length, name);
     return dlopen(file, RTLD_NOW);
+}
+
+/* A DC for the window. Under Mono an HDC is a libgdiplus graphics and a window handle is its X
+   window; the connection is synchronous, since the caller never flushes what it draws. */
+void *GetWindowDC(Window window)
+{
+    static Display *display;
+    void *graphics = NULL;
+    if (!display)
+    {
+        display = XOpenDisplay(NULL);
+        XSynchronize(display, True);
+    }
+    GdipCreateFromXDrawable_linux(window, display, &graphics);
+    return graphics;
 }
