@@ -13,7 +13,7 @@ namespace Tests
         /// <summary>
         /// Reads the RGB565 pixels of a surface, row by row, through the surface's own Lock.
         /// </summary>
-        static ushort[] ReadPixels(Surface surface)
+        internal static ushort[] ReadPixels(Surface surface)
         {
             DDSURFACEDESC desc = new DDSURFACEDESC();
             desc.dwSize = (uint)Marshal.SizeOf(typeof(DDSURFACEDESC));

@@ -1,6 +1,5 @@
 /*
- * Four-byte color laid out in memory as blue, green, red, alpha; the fields are private and the
- * struct exposes nothing to set them.
+ * Four-byte color laid out in memory as blue, green, red, alpha.
  */
 using System.Runtime.InteropServices;
 
@@ -12,9 +11,9 @@ namespace DirectDrawWrapper
     [StructLayout(LayoutKind.Sequential)]
     public struct DDARGB
     {
-        private byte blue;
-        private byte green;
-        private byte red;
-        private byte alpha;
+        public byte blue;
+        public byte green;
+        public byte red;
+        public byte alpha;
     }
 }

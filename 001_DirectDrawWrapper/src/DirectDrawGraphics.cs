@@ -310,7 +310,9 @@ namespace DirectDrawWrapper
             DDSURFACEDESC surfDesc = surfaceDesc;
             surfDesc.dwSize = (uint)Marshal.SizeOf(typeof(DDSURFACEDESC));
 
-            _ddraw.CreateSurface(ref surfDesc, out surf, IntPtr.Zero);
+            uint result = _ddraw.CreateSurface(ref surfDesc, out surf, IntPtr.Zero);
+            if (result != (uint)ErrorCodes.DD_OK)
+                throw ExceptionUtil.Create(result);
             return new Surface(this, surf);
         } // CreateSurface
 
@@ -390,6 +392,8 @@ namespace DirectDrawWrapper
                 Marshal.FinalReleaseComObject(_ddraw);
             if (_clipper != null)
                 Marshal.FinalReleaseComObject(_clipper);
+            if (_backbuffer != null)
+                _backbuffer.Dispose();
             if (_primarySurface != null)
                 _primarySurface.Dispose();
             this._ddraw = null;

@@ -11,7 +11,7 @@ namespace DirectDrawWrapper
     internal interface IDirectDrawClipper
     {
         [PreserveSig]
-        uint GetClipList([In] tagRECT lpRect, out RGNDATA lpClipList, ref UInt16 lpdwSize);
+        uint GetClipList([In] tagRECT lpRect, out RGNDATA lpClipList, ref uint lpdwSize);
 
         [PreserveSig]
         uint GetHWnd(ref IntPtr lpHwnd);

@@ -3,7 +3,7 @@ namespace DirectDrawWrapper
     /// <exclude />
     public enum WaitForVBlankFlags : uint
     {
-        WAITVB_BLOCKBEGIN = 0x00000000,
-        WAITVB_BLOCKEND = 0x00000001,
+        WAITVB_BLOCKBEGIN = 0x00000001,
+        WAITVB_BLOCKEND = 0x00000004,
     }
 }

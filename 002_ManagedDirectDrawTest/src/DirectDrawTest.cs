@@ -21,7 +21,8 @@ namespace ManagedDirectDrawTest {
                 BackbufferMode.Any
             );
 
-            _marine = _graphics.CreateSurfaceFromImage(new System.Drawing.Bitmap(GetPath() + Path.DirectorySeparatorChar + "MarineRifle-Running.bmp"));
+            using (System.Drawing.Bitmap marine = new System.Drawing.Bitmap(GetPath() + Path.DirectorySeparatorChar + "MarineRifle-Running.bmp"))
+                _marine = _graphics.CreateSurfaceFromImage(marine);
             _marine.SetColorKey(System.Drawing.Color.Black, ColorKeyFlags.SRCBLT);
 
             _screen = _graphics.ScreenSurface;
@@ -43,7 +44,7 @@ namespace ManagedDirectDrawTest {
 
                  if (x + (_spriteSize * 2) >= _form.Width) {
                     x = 0;
-                    y = y + (_spriteSize * 2) > _form.Width ? 0 : y + _spriteSize;
+                    y = y + (_spriteSize * 2) > _form.Height ? 0 : y + _spriteSize;
                 }
                 else {
                     x += _spriteSize;

@@ -26,7 +26,7 @@ namespace ManagedDirectDrawTest {
         }
 
         protected override void RenderFrame() {
-            _backbufferGraphics.FillRectangle(new SolidBrush(Color.Blue),
+            _backbufferGraphics.FillRectangle(Brushes.Blue,
                 new Rectangle(0, 0, _form.Width, _form.Height));
 
             int frame = GetFrame();
@@ -46,7 +46,7 @@ namespace ManagedDirectDrawTest {
 
                 if (x + (_spriteSize * 2) >= _form.Width) {
                     x = 0;
-                    y = y + (_spriteSize * 2) > _form.Width ? 0 : y + _spriteSize;
+                    y = y + (_spriteSize * 2) > _form.Height ? 0 : y + _spriteSize;
                 }
                 else {
                     x += _spriteSize;
@@ -54,12 +54,14 @@ namespace ManagedDirectDrawTest {
             }
 
             _screenGraphics.DrawImage(_backbuffer, 0, 0);
+            attributes.Dispose();
         }
 
         protected override void CleanUp() {
             _marineRunning.Dispose();
             _backbuffer.Dispose();
             _backbufferGraphics.Dispose();
+            _screenGraphics.Dispose();
         }
     }
 }
