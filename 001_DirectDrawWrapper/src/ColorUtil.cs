@@ -8,7 +8,7 @@ namespace DirectDrawWrapper
 {
     internal static class ColorUtil
     {
-        public static uint GetColor(ref Color color, ref DDPIXELFORMAT dDPIXELFORMAT)
+        public static uint GetColor(ref Color color, ref DDPIXELFORMAT pixelFormat)
         {
             // Each channel is scaled from 0..255 down to its field width and truncated: red 255
             // gives 31, and green 128 gives 128*63/255 = 31.

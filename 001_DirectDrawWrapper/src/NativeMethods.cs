@@ -17,7 +17,7 @@ namespace DirectDrawWrapper
     delegate uint EnumModesCallback(ref DDSURFACEDESC desc, IntPtr lpContext);
 
     delegate uint EnumSurfacesCallback(IDDrawSurface lpDDSurface,
-        ref DDSURFACEDESC lpDDSurfaceDesc, IntPtr lpContent);
+        ref DDSURFACEDESC lpDDSurfaceDesc, IntPtr lpContext);
 
     delegate uint DDEnumCallbackEx(IntPtr lpGUID, [MarshalAs(UnmanagedType.LPWStr)] string lpDriverDescription,
         [MarshalAs(UnmanagedType.LPWStr)] string lpDriverName, IntPtr lpContext, IntPtr hm);
