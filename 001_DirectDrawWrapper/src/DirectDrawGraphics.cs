@@ -107,11 +107,9 @@ namespace DirectDrawWrapper
                 throw new ArgumentNullException("control");
 
             // Let us create DirectDraw
-            IDirectDraw newDDraw;
             // A null driver identifier selects the active display driver; the interface is stored
             // in _ddraw before the result is checked.
-            uint result = NativeMethods.DirectDrawCreate(IntPtr.Zero, out newDDraw, IntPtr.Zero);
-            _ddraw = newDDraw;
+            uint result = NativeMethods.DirectDrawCreate(IntPtr.Zero, out _ddraw, IntPtr.Zero);
 
             // Check for errors
             if (result != (uint)ErrorCodes.DD_OK)
@@ -270,10 +268,9 @@ namespace DirectDrawWrapper
         public static IntPtr Init()
         {
             // Load our unmanaged code DLL.
-            IntPtr mod = NativeMethods.LoadLibrary("DirectDrawWrapperUnmanaged.dll");
             // LoadLibrary returns zero when the library cannot be loaded; Init is static and needs
             // no instance.
-            return mod;
+            return NativeMethods.LoadLibrary("DirectDrawWrapperUnmanaged.dll");
         }
 
         /// <summary>
@@ -305,12 +302,11 @@ namespace DirectDrawWrapper
         public Surface CreateSurface(DDSURFACEDESC surfaceDesc)
         {
             IDDrawSurface surf;
-            // DDSURFACEDESC is a value type, so stamping dwSize here changes only this local copy,
-            // and callers need not set it.
-            DDSURFACEDESC surfDesc = surfaceDesc;
-            surfDesc.dwSize = (uint)Marshal.SizeOf(typeof(DDSURFACEDESC));
+            // DDSURFACEDESC is a value type, so stamping dwSize here changes only this method's
+            // copy, and callers need not set it.
+            surfaceDesc.dwSize = (uint)Marshal.SizeOf(typeof(DDSURFACEDESC));
 
-            uint result = _ddraw.CreateSurface(ref surfDesc, out surf, IntPtr.Zero);
+            uint result = _ddraw.CreateSurface(ref surfaceDesc, out surf, IntPtr.Zero);
             if (result != (uint)ErrorCodes.DD_OK)
                 throw ExceptionUtil.Create(result);
             return new Surface(this, surf);

@@ -16,8 +16,7 @@ namespace ManagedDirectDrawTest.Properties {
         public static ResourceManager ResourceManager {
             get {
                 if ((_resMgr == null)) {
-                    ResourceManager temp = new ResourceManager("ManagedDirectDrawTest.Properties.Resources", typeof(Resources).Assembly);
-                    _resMgr = temp;
+                    _resMgr = new ResourceManager("ManagedDirectDrawTest.Properties.Resources", typeof(Resources).Assembly);
                 }
                 return _resMgr;
             }
