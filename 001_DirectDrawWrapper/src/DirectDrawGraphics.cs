@@ -417,7 +417,7 @@ namespace DirectDrawWrapper
             ref DDSURFACEDESC surfaceDesc, IntPtr lpContext)
         {
             _backbuffer = new Surface(this, surface);
-            return (uint)ErrorCodes.DD_OK;
+            return (uint)ContinueEnumationFlags.Cancel;
         }
         #endregion
     } // DirectDrawGraphics
