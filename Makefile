@@ -1,7 +1,7 @@
 # Builds the native libraries and both parts, then runs the tests under an X display.
-LIBS = $(CURDIR)/stubs/ddraw:$(CURDIR)/stubs/coredll:$(CURDIR)/001_DirectDrawWrapper/unmanaged
+LIBS = $(CURDIR)/stubs/ddraw:$(CURDIR)/stubs/coredll:$(CURDIR)/DirectDrawWrapper/unmanaged
 NATIVE = stubs/ddraw/libddraw.so stubs/coredll/libcoredll.so \
-	001_DirectDrawWrapper/unmanaged/libDirectDrawWrapperUnmanaged.so
+	DirectDrawWrapper/unmanaged/libDirectDrawWrapperUnmanaged.so
 
 test: $(NATIVE)
 	xvfb-run -a env LD_LIBRARY_PATH=$(LIBS) dotnet test ManagedDirectDraw.slnx
@@ -12,6 +12,6 @@ stubs/ddraw/libddraw.so: stubs/ddraw/ddraw.c stubs/ddraw/ddraw.h
 stubs/coredll/libcoredll.so: stubs/coredll/coredll.c
 	gcc -shared -fPIC -Wall -o $@ $< -ldl -lX11 -lgdiplus
 
-001_DirectDrawWrapper/unmanaged/libDirectDrawWrapperUnmanaged.so: \
-		001_DirectDrawWrapper/unmanaged/DirectDrawWrapperUnmanaged.c stubs/ddraw/ddraw.h
+DirectDrawWrapper/unmanaged/libDirectDrawWrapperUnmanaged.so: \
+		DirectDrawWrapper/unmanaged/DirectDrawWrapperUnmanaged.c stubs/ddraw/ddraw.h
 	gcc -shared -fPIC -Wall -Istubs/ddraw -o $@ $<
